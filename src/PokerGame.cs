@@ -1,0 +1,11 @@
+namespace HHConverter
+{
+    public enum PokerGame
+    {
+        None,
+        TexasHoldem,
+        NoLimitHoldem,
+        Omaha,
+        OmahaHiLo
+    }
+}

@@ -1,0 +1,10 @@
+namespace HHConverter
+{
+    public enum PokerGameType
+    {
+        None,
+        NL,
+        PL,
+        FL
+    }
+}

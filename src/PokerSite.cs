@@ -1,0 +1,12 @@
+namespace HHConverter
+{
+    public enum PokerSite
+    {
+        None,
+        PartyPoker,
+        PokerStars,
+        Ipoker,
+        OnGame,
+        Merge
+    }
+}
