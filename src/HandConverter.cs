@@ -592,7 +592,7 @@ namespace HHConverter
                 // currency, unlike the action amounts.
                 foreach (Player player in h.Players)
                     if (player.WonAmmount > 0)
-                        sb.Append("Outcome: " + player.DisplayLabel + " won " + h.Currency + player.WonAmmount);
+                        sb.Append("Outcome: " + player.DisplayLabel + " won " + h.Currency + player.WonAmmount + "\r\n");
 
                 // Closes the spoiler opened before the showdown lines.
                 sb.Append("[/spoil]");
@@ -1128,7 +1128,7 @@ namespace HHConverter
                 // A winner line is written only for amounts above zero.
                 foreach (Player player in h.Players)
                     if (player.WonAmmount > 0)
-                        sb.Append("Outcome: " + player.DisplayLabel + " won " + h.Currency + player.WonAmmount);
+                        sb.Append("Outcome: " + player.DisplayLabel + " won " + h.Currency + player.WonAmmount + "\r\n");
             }
 
             return sb.ToString();
@@ -1643,7 +1643,7 @@ namespace HHConverter
                 // Players who won nothing get no Outcome entry.
                 foreach (Player player in h.Players)
                     if (player.WonAmmount > 0)
-                        sb.Append("Outcome: " + player.DisplayLabel + " won " + h.Currency + player.WonAmmount);
+                        sb.Append("Outcome: " + player.DisplayLabel + " won " + h.Currency + player.WonAmmount + "\r\n");
             }
 
             return sb.ToString();
@@ -2164,7 +2164,7 @@ namespace HHConverter
                 // Only positive winnings produce an Outcome entry.
                 foreach (Player player in h.Players)
                     if (player.WonAmmount > 0)
-                        sb.Append("Outcome: " + player.DisplayLabel + " won " + h.Currency + player.WonAmmount);
+                        sb.Append("Outcome: " + player.DisplayLabel + " won " + h.Currency + player.WonAmmount + "\r\n");
             }
 
             return sb.ToString();
@@ -2683,7 +2683,7 @@ namespace HHConverter
                 // An Outcome entry is written only for a positive WonAmmount.
                 foreach (Player player in h.Players)
                     if (player.WonAmmount > 0)
-                        sb.Append("Outcome: " + player.DisplayLabel + " won " + h.Currency + player.WonAmmount);
+                        sb.Append("Outcome: " + player.DisplayLabel + " won " + h.Currency + player.WonAmmount + "\r\n");
             }
 
             return sb.ToString();
@@ -3204,7 +3204,7 @@ namespace HHConverter
                 // Winners with a positive amount each get an Outcome entry.
                 foreach (Player player in h.Players)
                     if (player.WonAmmount > 0)
-                        sb.Append("Outcome: " + player.DisplayLabel + " won " + h.Currency + player.WonAmmount);
+                        sb.Append("Outcome: " + player.DisplayLabel + " won " + h.Currency + player.WonAmmount + "\r\n");
             }
 
             return sb.ToString();
@@ -3716,7 +3716,7 @@ namespace HHConverter
                 // Only positive WonAmmount values produce an Outcome entry.
                 foreach (Player player in h.Players)
                     if (player.WonAmmount > 0)
-                        sb.Append("Outcome: " + player.DisplayLabel + " won " + h.Currency + player.WonAmmount);
+                        sb.Append("Outcome: " + player.DisplayLabel + " won " + h.Currency + player.WonAmmount + "\r\n");
             }
 
             return sb.ToString();
@@ -4224,7 +4224,7 @@ namespace HHConverter
                 // Outcome entries are written only for players who won more than zero.
                 foreach (Player player in h.Players)
                     if (player.WonAmmount > 0)
-                        sb.Append("Outcome: " + player.DisplayLabel + " won " + h.Currency + player.WonAmmount);
+                        sb.Append("Outcome: " + player.DisplayLabel + " won " + h.Currency + player.WonAmmount + "\r\n");
             }
 
             return sb.ToString();
