@@ -17,7 +17,7 @@ namespace HHConverter.Tests
                 + "BB checks, [color=#CC3333]UTG bets 2[/color], [color=#666666][i]1 fold[/i][/color], BB calls 2, \r\n\r\n"
                 + "[b]Turn[/b]:(€6.80) 7:club:, [color=#009B00](2 players)[/color]\r\nBB checks, UTG checks, \r\n\r\n"
                 + "[b]River[/b]:(€6.80) 2:spade:, ", post);
-            Assert.EndsWith("[b]Total pot[/b]: €15.80\r\n\r\nResults:[spoil]\r\nOutcome: BB won €15.10[/spoil]", post);
+            Assert.EndsWith("[b]Total pot[/b]: €15.80\r\n\r\nResults:[spoil]\r\nOutcome: BB won €15.10\r\n[/spoil]", post);
         }
 
         [Fact]
@@ -32,7 +32,7 @@ namespace HHConverter.Tests
                 + "[b]Flop[/b]: (£1.10) 8:club:, 4:diamond:, 2:spade:, [color=#009B00](3 players)[/color]\r\n", post);
             Assert.Contains("[b]Turn[/b]:(£2.70) 9:heart:, [color=#009B00](2 players)[/color]\r\n"
                 + "[color=#CC3333]UTG bets 1.90[/color], [color=#666666][i]1 fold[/i][/color], \r\n\r\n"
-                + "[b]Total pot[/b]: £2.70  [b]| Rake[/b]: £0.10\r\n\r\nResults:[spoil]\r\nOutcome: UTG won £2.60[/spoil]", post);
+                + "[b]Total pot[/b]: £2.70  [b]| Rake[/b]: £0.10\r\n\r\nResults:[spoil]\r\nOutcome: UTG won £2.60\r\n[/spoil]", post);
         }
 
         [Fact]
@@ -49,7 +49,7 @@ namespace HHConverter.Tests
             Assert.StartsWith("Ipoker Fixed-Limit Hold'em, $0.02/$0.04\r\n\r\nSB (2)\r\nBB (1)\r\n\r\n"
                 + "[b]Preflop[/b]: Hero is SB with 10:spade:, J:club:, \r\n"
                 + "[color=#CC3333]SB goes All-In 1.99[/color], [color=#666666][i]1 fold[/i][/color], \r\n\r\n", post);
-            Assert.EndsWith("[b]Total pot[/b]: $0.04\r\n\r\nResults:[spoil]\r\nOutcome: SB won $0.04[/spoil]", post);
+            Assert.EndsWith("[b]Total pot[/b]: $0.04\r\n\r\nResults:[spoil]\r\nOutcome: SB won $0.04\r\n[/spoil]", post);
         }
 
         [Theory]
