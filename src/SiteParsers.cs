@@ -14,21 +14,21 @@ namespace HHConverter
     /// </summary>
     public class SiteParsers
     {
-        static Regex stakeRegex = new Regex(@"[$€£]?([\d.]+)/[$€£]?([\d.]+)");
+        static Regex stakeRegex = new Regex(@"[$€£]?([\d.,]+)/[$€£]?([\d.,]+)");
         // "Seat 1: Name ($48.60 in chips)", "Seat 2: Name (£10.00 in chips) DEALER" or
         // "Seat 1: Name ( $50 USD )". The summary's seat lines have no amount there.
-        static Regex seatRegex = new Regex(@"^Seat (\d+): (.+?) \( ?[$€£]?([\d.]+)( [A-Z]{3})?( in chips)? ?\)");
+        static Regex seatRegex = new Regex(@"^Seat (\d+): (.+?) \( ?[$€£]?([\d.,]+)( [A-Z]{3})?( in chips)? ?\)");
         static Regex buttonRegex = new Regex(@"Seat #?(\d+) is the button");
         static Regex dealtRegex = new Regex(@"^Dealt to (.+?) \[(.+)\]");
         static Regex streetRegex = new Regex(@"^\*{2,3} (Dealing )?(FLOP|TURN|RIVER) \*{2,3}", RegexOptions.IgnoreCase);
         // The amount is the money the action put in, but for "raises $1.25 to $1.75", where the
         // amount after "to" is all the player has put in on the street.
-        static Regex actionRegex = new Regex(@"^(.+?):? (posts small blind|posts big blind|folds|checks|calls|bets|raises|is all-In|Post SB|Post BB|Fold|Check|Call|Bet|Raise|Allin)( \[? ?[$€£]?([\d.]+))?( to [$€£]?([\d.]+))?( and is all-in)?");
-        static Regex returnedRegex = new Regex(@"^Uncalled bet \([$€£]?([\d.]+)\) returned to (.+)$");
-        static Regex wonRegex = new Regex(@"^(.+?):? (collected|wins) [$€£]?([\d.]+)");
+        static Regex actionRegex = new Regex(@"^(.+?):? (posts small blind|posts big blind|folds|checks|calls|bets|raises|is all-In|Post SB|Post BB|Fold|Check|Call|Bet|Raise|Allin)( +\[? ?[$€£]?([\d.,]+))?( to [$€£]?([\d.,]+))?( and is all-in)?");
+        static Regex returnedRegex = new Regex(@"^Uncalled bet \([$€£]?([\d.,]+)\) returned to (.+)$");
+        static Regex wonRegex = new Regex(@"^(.+?):? (collected|wins) [$€£]?([\d.,]+)");
         static Regex showsRegex = new Regex(@"^(.+?):? shows \[(.+?)\](.*)$");
         static Regex mucksRegex = new Regex(@"^(.+?):? (mucks hand|doesn't show|does not show)");
-        static Regex rakeRegex = new Regex(@"Rake [$€£]?([\d.]+)");
+        static Regex rakeRegex = new Regex(@"Rake [$€£]?([\d.,]+)");
         // Cards rank first ("Ah", "Td") or, as iPoker writes them, suit first ("HA", "D10").
         static Regex cardRegex = new Regex(@"\b(([2-9TJQKA][cdhs])|([SHDC])(10|[2-9JQKA]))\b");
 
@@ -141,7 +141,7 @@ namespace HHConverter
                     // The new card is in the last bracket, after the board dealt before it.
                     dealStreet(h, street, line.Substring(line.LastIndexOf('[')));
                 }
-                else if ((m = actionRegex.Match(line)).Success)
+                else if (seated(h, m = actionRegex.Match(line)))
                 {
                     string name = m.Groups[1].Value;
                     decimal ammount = m.Groups[4].Success ? amount(m.Groups[4].Value) : 0;
@@ -150,15 +150,15 @@ namespace HHConverter
                 }
                 else if ((m = returnedRegex.Match(line)).Success)
                     addAction(h, street, putIn, m.Groups[2].Value, Action.Returned, -amount(m.Groups[1].Value));
-                else if ((m = wonRegex.Match(line)).Success)
+                else if (seated(h, m = wonRegex.Match(line)))
                     h.GetPlayerByName(m.Groups[1].Value).WonAmmount += amount(m.Groups[3].Value);
-                else if ((m = showsRegex.Match(line)).Success)
+                else if (seated(h, m = showsRegex.Match(line)))
                 {
                     Player player = h.GetPlayerByName(m.Groups[1].Value);
                     player.Cards = readCards(m.Groups[2].Value);
                     player.CardsDescription = m.Groups[3].Value.Trim(' ', '(', ')', '.');
                 }
-                else if ((m = mucksRegex.Match(line)).Success)
+                else if (seated(h, m = mucksRegex.Match(line)))
                     h.GetPlayerByName(m.Groups[1].Value).CardsDescription = "didn't show";
 
                 if ((m = rakeRegex.Match(line)).Success)
@@ -212,9 +212,18 @@ namespace HHConverter
             return h;
         }
 
+        /// <summary>
+        /// A line is an action, a win, a show or a muck only of a player seated in the hand, so
+        /// that chat and the summary's seat lines are passed over.
+        /// </summary>
+        static bool seated(Hand h, Match m)
+        {
+            return m.Success && h.GetPlayerByName(m.Groups[1].Value) != null;
+        }
+
         static decimal amount(string text)
         {
-            return decimal.Parse(Regex.Match(text, @"[\d.]+").Value, CultureInfo.InvariantCulture);
+            return decimal.Parse(Regex.Match(text.Replace(",", ""), @"[\d.]+").Value, CultureInfo.InvariantCulture);
         }
 
         static List<Card> readCards(string text)
