@@ -8,7 +8,7 @@ namespace HHConverter.Tests
         public void XmlSampleGivesTheTwoPlusTwoPost()
         {
             Hand hand = SiteParsers.processIPokerHand(Samples.Read("ipoker.xml"));
-            string post = HandConverter.ConvertToTwoPlusTwo(hand, Samples.WithResults());
+            string post = Samples.Post(hand);
 
             Assert.StartsWith("Ipoker Pot-Limit Omaha, €0.10/€0.20\r\n\r\nButton (25)\r\nSB (9.40)\r\nBB (20)\r\nUTG (18.50)\r\n\r\n"
                 + "[b]Preflop[/b]: Hero is BB with A:heart:, K:heart:, 10:diamond:, 9:club:, \r\n"
@@ -24,7 +24,7 @@ namespace HHConverter.Tests
         public void TextSampleGivesTheTwoPlusTwoPost()
         {
             Hand hand = SiteParsers.processIPokerHand(Samples.Read("ipoker.txt"));
-            string post = HandConverter.ConvertToTwoPlusTwo(hand, Samples.WithResults());
+            string post = Samples.Post(hand);
 
             Assert.StartsWith("Ipoker No-Limit Hold'em, £0.05/£0.10\r\n\r\nButton (12.35)\r\nSB (9.80)\r\nBB (10.40)\r\nUTG (10.00)\r\n\r\n"
                 + "[b]Preflop[/b]: Hero is UTG with Q:spade:, Q:heart:, \r\n"
@@ -44,7 +44,7 @@ namespace HHConverter.Tests
                 + "<round no=\"0\"><action player=\"A\" type=\"1\" sum=\"$0.01\" /><action player=\"B\" type=\"2\" sum=\"$0.02\" /></round>"
                 + "<round no=\"1\"><cards type=\"Pocket\" player=\"A\">S10 CJ</cards><cards type=\"Pocket\" player=\"B\">X X</cards>"
                 + "<action player=\"A\" type=\"7\" sum=\"$1.99\" /><action player=\"B\" type=\"0\" sum=\"$0\" /></round></game></session>");
-            string post = HandConverter.ConvertToTwoPlusTwo(hand, Samples.WithResults());
+            string post = Samples.Post(hand);
 
             Assert.StartsWith("Ipoker Fixed-Limit Hold'em, $0.02/$0.04\r\n\r\nSB (2)\r\nBB (1)\r\n\r\n"
                 + "[b]Preflop[/b]: Hero is SB with 10:spade:, J:club:, \r\n"

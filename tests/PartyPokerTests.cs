@@ -8,7 +8,7 @@ namespace HHConverter.Tests
         public void SampleGivesTheTwoPlusTwoPost()
         {
             Hand hand = SiteParsers.processPartyPokerHand(Samples.Read("partypoker.txt"));
-            string post = HandConverter.ConvertToTwoPlusTwo(hand, Samples.WithResults());
+            string post = Samples.Post(hand);
 
             Assert.StartsWith("Party Poker No-Limit Hold'em, $0.25/$0.50\r\n\r\n"
                 + "Button (53.80)\r\nSB (12.45)\r\nBB (50)\r\nUTG (47.35)\r\nMP (25.10)\r\n\r\n"
@@ -32,7 +32,7 @@ namespace HHConverter.Tests
                 + "** Dealing Flop ** [ 9c 4d 2s ]\r\n** Dealing Turn ** [ Qh ]\r\n** Dealing River ** [ 3d ]\r\n"
                 + "A shows [ Ah, Kd, 2c, Ts ]two pair, Queens and Nines.\r\nB shows [ 9h, 9d, 5c, 6c ]three of a kind, Nines.\r\n"
                 + "B wins €9.60 EUR from the main pot with three of a kind, Nines.\r\nA wins €9.60 EUR from the main pot with a low.\r\n");
-            string post = HandConverter.ConvertToTwoPlusTwo(hand, Samples.WithResults());
+            string post = Samples.Post(hand);
 
             Assert.StartsWith("Party Poker Pot-Limit Omaha Hi/Lo, €0.10/€0.20\r\n\r\nSB (20.50)\r\nBB (10)\r\n\r\n"
                 + "[b]Preflop[/b]: Hero is BB with A:heart:, K:diamond:, 2:club:, 10:spade:, \r\n"

@@ -30,7 +30,7 @@ namespace HHConverter.Tests
         [Fact]
         public void ShowResultsListsTheShowdownAndTheWinner()
         {
-            string post = HandConverter.ConvertToTwoPlusTwo(Sample(), Samples.WithResults());
+            string post = Samples.Post(Sample());
 
             Assert.Contains("Results:[spoil]\r\nButton had Q:diamond:, Q:spade:, (a pair of Queens)\r\n"
                 + "BB had A:heart:, K:diamond:, (a pair of Kings)\r\nOutcome: BB won $102.30\r\n[/spoil]", post);
@@ -79,7 +79,7 @@ namespace HHConverter.Tests
                 + "B: posts small blind $0.25\r\nC: posts big blind $0.50\r\n*** HOLE CARDS ***\r\nDealt to C [Ah Kd 2c 3s]\r\n"
                 + "A: raises $0.50 to $1\r\nB: folds\r\nC: calls $0.50\r\n*** FLOP *** [Kc 7d 2h]\r\nC: bets $0.50\r\nA: folds\r\n"
                 + "Uncalled bet ($0.50) returned to C\r\nC collected $1.25 from side pot\r\nC collected $1 from main pot\r\n*** SUMMARY ***\r\nTotal pot $2.25 | Rake $0\r\n");
-            string post = HandConverter.ConvertToTwoPlusTwo(hand, Samples.WithResults());
+            string post = Samples.Post(hand);
 
             Assert.StartsWith("PokerStars Fixed-Limit Omaha Hi/Lo, $0.50/$1\r\n", post);
             Assert.Contains("Hero is BB with A:heart:, K:diamond:, 2:club:, 3:spade:, \r\n[color=#CC3333]Button raises 1[/color]", post);

@@ -4,7 +4,7 @@ using System.IO;
 namespace HHConverter.Tests
 {
     /// <summary>
-    /// Reads the hand histories of the test data.
+    /// Reads the hand histories of the test data and gives their 2+2 posts.
     /// </summary>
     static class Samples
     {
@@ -18,6 +18,14 @@ namespace HHConverter.Tests
             ConvertSettings settings = new ConvertSettings();
             settings.ShowResults = true;
             return settings;
+        }
+
+        /// <summary>
+        /// The hand's 2+2 post, with its results.
+        /// </summary>
+        public static string Post(Hand hand)
+        {
+            return HandConverter.ConvertToTwoPlusTwo(hand, WithResults());
         }
     }
 }

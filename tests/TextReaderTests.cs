@@ -4,15 +4,10 @@ namespace HHConverter.Tests
 {
     public class TextReaderTests
     {
-        static string Post(Hand hand)
-        {
-            return HandConverter.ConvertToTwoPlusTwo(hand, Samples.WithResults());
-        }
-
         [Fact]
         public void ReadsOnlySeatedPlayersTwoSpaceAllInsAndThousandsCommas()
         {
-            string calla = Post(SiteParsers.processPokerStarsHand("PokerStars Hand #1:  Hold'em No Limit ($0.25/$0.50 USD)\r\n"
+            string calla = Samples.Post(SiteParsers.processPokerStarsHand("PokerStars Hand #1:  Hold'em No Limit ($0.25/$0.50 USD)\r\n"
                 + "Table 'T' 6-max Seat #2 is the button\r\nSeat 2: Hero ($50 in chips)\r\nSeat 3: Calla ($50 in chips)\r\n"
                 + "Hero: posts small blind $0.25\r\nCalla: posts big blind $0.50\r\nDealt to Hero [Ah Ad]\r\nHero: raises $1 to $1.50\r\nCalla: calls $1\r\n"
                 + "Calla: mucks hand\r\nHero collected $3 from pot\r\n*** SUMMARY ***\r\nSeat 3: Calla (big blind) mucked [Ks Kd]\r\n"));
@@ -23,15 +18,15 @@ namespace HHConverter.Tests
             string chat = sample.Replace("[Kc 7d 2h]\n", "[Kc 7d 2h]\nTightTom said, \"he calls with anything\"\n")
                 .Replace("[Jd]\n", "[Jd]\nBluffMaster77 said, \"wins again, nice\"\n");
             Assert.NotEqual(sample, chat);
-            Assert.Equal(Post(SiteParsers.processPokerStarsHand(sample)), Post(SiteParsers.processPokerStarsHand(chat)));
+            Assert.Equal(Samples.Post(SiteParsers.processPokerStarsHand(sample)), Samples.Post(SiteParsers.processPokerStarsHand(chat)));
 
-            string allIn = Post(SiteParsers.processPartyPokerHand("€10 EUR NL Texas Hold'em - Saturday, August 14, 21:05:33 CEST 2010\r\nSeat 1 is the button\r\n"
+            string allIn = Samples.Post(SiteParsers.processPartyPokerHand("€10 EUR NL Texas Hold'em - Saturday, August 14, 21:05:33 CEST 2010\r\nSeat 1 is the button\r\n"
                 + "Seat 1: Jacques ( €4.20 EUR )\r\nSeat 2: Hero ( €10 EUR )\r\nJacques posts small blind [€0.05 EUR].\r\nHero posts big blind [€0.10 EUR].\r\n"
                 + "Dealt to Hero [ Ah Ad ]\r\nJacques is all-In  [€4.15 EUR]\r\nHero calls [€4.10 EUR]\r\n"));
             Assert.Contains("[color=#CC3333]SB goes All-In 4.15[/color], BB calls 4.10, ", allIn);
             Assert.Contains("[b]Total pot[/b]: €8.40", allIn);
 
-            string thousands = Post(SiteParsers.processPartyPokerHand("$1,000 USD NL Texas Hold'em - Saturday, August 14, 21:05:33 EDT 2010\r\nSeat 1 is the button\r\n"
+            string thousands = Samples.Post(SiteParsers.processPartyPokerHand("$1,000 USD NL Texas Hold'em - Saturday, August 14, 21:05:33 EDT 2010\r\nSeat 1 is the button\r\n"
                 + "Seat 1: Hero ( $980 USD )\r\nSeat 2: Fish ( $200 USD )\r\nSeat 3: BigStack ( $1,250 USD )\r\n"
                 + "Fish posts small blind [$5 USD].\r\nBigStack posts big blind [$10 USD].\r\nDealt to Hero [ Ah Ad ]\r\nHero raises [$35 USD]\r\nFish folds\r\n"
                 + "BigStack raises [$110 USD]\r\nHero is all-In  [$945 USD]\r\nBigStack calls [$860 USD]\r\n"
