@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -271,11 +272,11 @@ namespace HHConverter
                 foreach (PlayerAction pa in _preflopActions)
                 {
                     // Amounts must parse as decimals after the currency signs are stripped.
-                    // decimal.Parse uses the current culture, so "1.50" needs a culture whose
-                    // decimal separator is '.'. Thousands separators are allowed, but text such as
-                    // "" throws FormatException. The "â‚¬" form is how a euro sign reads when its
+                    // They are read with '.' as the decimal separator whatever the machine's
+                    // culture. Thousands separators are allowed, but text such as "" throws
+                    // FormatException. The "â‚¬" form is how a euro sign reads when its
                     // UTF-8 bytes were decoded as a single-byte code page.
-                    sum = sum + decimal.Parse(pa.Ammount.Replace("$", "").Replace("â‚¬", "").Replace("£", "").Replace("€", ""));
+                    sum = sum + decimal.Parse(pa.Ammount.Replace("$", "").Replace("â‚¬", "").Replace("£", "").Replace("€", ""), CultureInfo.InvariantCulture);
                 }
                 return sum;
             }
@@ -288,7 +289,7 @@ namespace HHConverter
                 decimal sum = 0;
                 foreach (PlayerAction pa in _flopActions)
                 {
-                    sum = sum + decimal.Parse(pa.Ammount.Replace("$", "").Replace("â‚¬", "").Replace("£", "").Replace("€", ""));
+                    sum = sum + decimal.Parse(pa.Ammount.Replace("$", "").Replace("â‚¬", "").Replace("£", "").Replace("€", ""), CultureInfo.InvariantCulture);
                 }
                 return sum;
             }
@@ -301,7 +302,7 @@ namespace HHConverter
                 decimal sum = 0;
                 foreach (PlayerAction pa in _turnActions)
                 {
-                    sum = sum + decimal.Parse(pa.Ammount.Replace("$", "").Replace("â‚¬", "").Replace("£", "").Replace("€", ""));
+                    sum = sum + decimal.Parse(pa.Ammount.Replace("$", "").Replace("â‚¬", "").Replace("£", "").Replace("€", ""), CultureInfo.InvariantCulture);
                 }
                 return sum;
             }
@@ -314,7 +315,7 @@ namespace HHConverter
                 decimal sum = 0;
                 foreach (PlayerAction pa in _riverActions)
                 {
-                    sum = sum + decimal.Parse(pa.Ammount.Replace("$", "").Replace("â‚¬", "").Replace("£", "").Replace("€", ""));
+                    sum = sum + decimal.Parse(pa.Ammount.Replace("$", "").Replace("â‚¬", "").Replace("£", "").Replace("€", ""), CultureInfo.InvariantCulture);
                 }
                 return sum;
             }
@@ -483,16 +484,17 @@ namespace HHConverter
             int ButtonPosition = 0;
             // Players from the button seat to the end of the list come first, then the rotation
             // wraps to those before it. For example, seats 1,3,5,8 with the button on 5 give
-            // 5,8,1,3.
+            // 5,8,1,3. If no player is left on the button seat, the last one seated before it
+            // (wrapping to the highest seat) takes the button, so the blinds after it keep their
+            // names: the button on 4 gives 3,5,8,1.
+            Player button = playersOrdered.LastOrDefault(p => p.SeatNumber <= _buttonSeat) ?? playersOrdered.LastOrDefault();
             for (int i = 0; i < playersOrdered.Count; i++)
             {
-                if (playersOrdered[i].SeatNumber == _buttonSeat)
+                if (playersOrdered[i] == button)
                 {
                     foundButton = true;
                     ButtonPosition = i;
                 }
-                // If no player sits on _buttonSeat, nothing is added here and ButtonPosition stays
-                // 0, so the cycle ends up empty.
                 if (foundButton) playersSeatCycle.Add(playersOrdered[i]);
 
             }
@@ -717,7 +719,7 @@ namespace HHConverter
                     {
                         if (pa.Action == Action.Returned)
                         {
-                            p.WonAmmount += decimal.Parse(pa.Ammount.Replace("$", "").Replace("â‚¬", "").Replace("£", "").Replace("€", ""));
+                            p.WonAmmount += decimal.Parse(pa.Ammount.Replace("$", "").Replace("â‚¬", "").Replace("£", "").Replace("€", ""), CultureInfo.InvariantCulture);
 
                         }
                     }
@@ -730,7 +732,7 @@ namespace HHConverter
                     {
                         if (pa.Action == Action.Returned)
                         {
-                            p.WonAmmount += decimal.Parse(pa.Ammount.Replace("$", "").Replace("â‚¬", "").Replace("£", "").Replace("€", ""));
+                            p.WonAmmount += decimal.Parse(pa.Ammount.Replace("$", "").Replace("â‚¬", "").Replace("£", "").Replace("€", ""), CultureInfo.InvariantCulture);
 
                         }
                     }
@@ -743,7 +745,7 @@ namespace HHConverter
                     {
                         if (pa.Action == Action.Returned)
                         {
-                            p.WonAmmount += decimal.Parse(pa.Ammount.Replace("$", "").Replace("â‚¬", "").Replace("£", "").Replace("€", ""));
+                            p.WonAmmount += decimal.Parse(pa.Ammount.Replace("$", "").Replace("â‚¬", "").Replace("£", "").Replace("€", ""), CultureInfo.InvariantCulture);
 
                         }
                     }
@@ -756,7 +758,7 @@ namespace HHConverter
                     {
                         if (pa.Action == Action.Returned)
                         {
-                            p.WonAmmount += decimal.Parse(pa.Ammount.Replace("$", "").Replace("â‚¬", "").Replace("£", "").Replace("€", ""));
+                            p.WonAmmount += decimal.Parse(pa.Ammount.Replace("$", "").Replace("â‚¬", "").Replace("£", "").Replace("€", ""), CultureInfo.InvariantCulture);
 
                         }
                     }

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Reflection;
 using Xunit;
 
@@ -86,6 +87,35 @@ namespace HHConverter.Tests
             Assert.Contains("[color=#CC3333]BB bets 0.50[/color], [color=#666666][i]1 fold[/i][/color], \r\n", post);
             Assert.Contains("[b]Total pot[/b]: $2.25  [b]| Rake[/b]: $0", post);
             Assert.EndsWith("Outcome: BB won $2.25\r\n[/spoil]", post);
+        }
+
+        [Fact]
+        public void PotsReadDottedAmountsWhateverTheCulture()
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Hand hand = Sample();
+                Assert.Equal(15.50m, hand.PreflopPot);
+                Assert.Equal(106.30m, hand.TotalPot);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void EmptyButtonSeatGivesTheButtonToThePlayerBeforeIt()
+        {
+            string post = HandConverter.ConvertToTwoPlusTwo(SiteParsers.processPokerStarsHand("PokerStars Hand #1:  Hold'em No Limit ($0.25/$0.50 USD)\r\n"
+                + "Table 'T' 6-max Seat #4 is the button\r\nSeat 1: A ($10 in chips)\r\nSeat 3: C ($20 in chips)\r\nSeat 5: Hero ($50 in chips)\r\n"
+                + "Seat 6: D ($60 in chips)\r\nHero: posts small blind $0.25\r\nD: posts big blind $0.50\r\nDealt to Hero [Ah Kd]\r\nA: folds\r\n"
+                + "C: raises $1 to $1.50\r\nHero: calls $1.25\r\nD: folds\r\n"), new ConvertSettings());
+
+            Assert.StartsWith("PokerStars No-Limit Hold'em, $0.25/$0.50\r\n\r\nButton (20)\r\nSB (50)\r\nBB (60)\r\nUTG (10)\r\n\r\n"
+                + "[b]Preflop[/b]: Hero is SB with A:heart:, K:diamond:, \r\n", post);
         }
 
         [Theory]
