@@ -33,11 +33,9 @@ namespace HHConverter
             // modified (name flag and aliases), so those changes remain on it after this returns.
             StringBuilder sb = new StringBuilder();
 
-            // This flag is only ever switched on here, never off. Once a conversion runs with
-            // UseRealPlayerNames, it stays true on this Hand for later calls, even ones whose
-            // settings leave it off. It is set before any DisplayLabel is read.
-            if (settings.UseRealPlayerNames)
-                h.UsePlayerNames = true;
+            // Set from the settings on every call, so a later conversion of this Hand without
+            // UseRealPlayerNames shows positions again. It is set before any DisplayLabel is read.
+            h.UsePlayerNames = settings.UseRealPlayerNames;
 
             // Aliases are written into the players of this Hand before any output is built, so
             // every DisplayLabel below is read after they are in place.
@@ -610,10 +608,8 @@ namespace HHConverter
             // Cards use SuitTypePocket5.
             StringBuilder sb = new StringBuilder();
 
-            // Set on the Hand itself and never cleared here, so it carries over to any later
-            // conversion of the same Hand.
-            if (settings.UseRealPlayerNames)
-                h.UsePlayerNames = true;
+            // Set on the Hand itself from the settings of each conversion.
+            h.UsePlayerNames = settings.UseRealPlayerNames;
 
             // Changes the players of h in place, ahead of every DisplayLabel read below.
             if (settings.UsePlayerAliases)
@@ -1142,9 +1138,8 @@ namespace HHConverter
             // link in the header, and CardRunners suit forms. The results are not in a spoiler.
             StringBuilder sb = new StringBuilder();
 
-            // Switches the name flag on for this Hand; nothing here turns it back off.
-            if (settings.UseRealPlayerNames)
-                h.UsePlayerNames = true;
+            // Switches the name flag on or off for this Hand, as the settings say.
+            h.UsePlayerNames = settings.UseRealPlayerNames;
 
             // Aliases are applied to h before any label is written, so the whole post uses them.
             if (settings.UsePlayerAliases)
@@ -1657,9 +1652,8 @@ namespace HHConverter
             // HTML link form. Line breaks are still written as CR LF.
             StringBuilder sb = new StringBuilder();
 
-            // Sets the flag on the Hand itself, so it persists beyond this call.
-            if (settings.UseRealPlayerNames)
-                h.UsePlayerNames = true;
+            // Sets the flag on the Hand itself, from these settings.
+            h.UsePlayerNames = settings.UseRealPlayerNames;
 
             // Alias assignment mutates the players of h before the post is built.
             if (settings.UsePlayerAliases)
@@ -2178,9 +2172,8 @@ namespace HHConverter
             // SuitTypeIntellipoker, and board cards carry a ":" prefix.
             StringBuilder sb = new StringBuilder();
 
-            // The flag is stored on h and stays set after this call returns.
-            if (settings.UseRealPlayerNames)
-                h.UsePlayerNames = true;
+            // The flag is stored on h, from these settings.
+            h.UsePlayerNames = settings.UseRealPlayerNames;
 
             // Aliases go into h's players in place, before any DisplayLabel is used.
             if (settings.UsePlayerAliases)
@@ -2697,9 +2690,8 @@ namespace HHConverter
             // SuitTypeBetThePot, and board cards are bracketed.
             StringBuilder sb = new StringBuilder();
 
-            // Stored on the Hand and never reset here.
-            if (settings.UseRealPlayerNames)
-                h.UsePlayerNames = true;
+            // Stored on the Hand and set again on each call.
+            h.UsePlayerNames = settings.UseRealPlayerNames;
 
             // Aliases are written into h's players first, so every label below already reflects
             // them.
@@ -3218,9 +3210,8 @@ namespace HHConverter
             // suit form.
             StringBuilder sb = new StringBuilder();
 
-            // Switched on for this Hand only; it is never switched back off in this method.
-            if (settings.UseRealPlayerNames)
-                h.UsePlayerNames = true;
+            // Switched on or off for this Hand, as the settings say.
+            h.UsePlayerNames = settings.UseRealPlayerNames;
 
             // Mutates the players of h with their aliases before the output is assembled.
             if (settings.UsePlayerAliases)
@@ -3730,9 +3721,8 @@ namespace HHConverter
             // suit form.
             StringBuilder sb = new StringBuilder();
 
-            // Persists on h after the call, like the alias flag below.
-            if (settings.UseRealPlayerNames)
-                h.UsePlayerNames = true;
+            // Stored on h and set again on each call.
+            h.UsePlayerNames = settings.UseRealPlayerNames;
 
             // Aliases are assigned on h before any DisplayLabel is read.
             if (settings.UsePlayerAliases)
