@@ -710,9 +710,8 @@ namespace HHConverter
             foreach (Player p in this.Players)
             {
 
-                foreach (PlayerAction pa_p in _preflopActions)
+                foreach (PlayerAction pa in _preflopActions)
                 {
-                    PlayerAction pa = (PlayerAction)pa_p;
                     // Players are matched by name, so two players with the same name would each
                     // get both sets of returns.
                     if (p.Name == pa.Player.Name)
@@ -725,9 +724,8 @@ namespace HHConverter
                     }
                 }
 
-                foreach (PlayerAction pa_f in _flopActions)
+                foreach (PlayerAction pa in _flopActions)
                 {
-                    PlayerAction pa = (PlayerAction)pa_f;
                     if (p.Name == pa.Player.Name)
                     {
                         if (pa.Action == Action.Returned)
@@ -738,9 +736,8 @@ namespace HHConverter
                     }
                 }
 
-                foreach (PlayerAction pa_t in _turnActions)
+                foreach (PlayerAction pa in _turnActions)
                 {
-                    PlayerAction pa = (PlayerAction)pa_t;
                     if (p.Name == pa.Player.Name)
                     {
                         if (pa.Action == Action.Returned)
@@ -751,9 +748,8 @@ namespace HHConverter
                     }
                 }
 
-                foreach (PlayerAction pa_r in _riverActions)
+                foreach (PlayerAction pa in _riverActions)
                 {
-                    PlayerAction pa = (PlayerAction)pa_r;
                     if (p.Name == pa.Player.Name)
                     {
                         if (pa.Action == Action.Returned)
