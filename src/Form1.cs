@@ -109,7 +109,7 @@ namespace HHConverter
 
 
                     // An empty result leaves the previous output in place instead of clearing it.
-                    if (!handConverted.Equals("")) tbOutput.Text = handConverted.ToString();
+                    if (!handConverted.Equals("")) tbOutput.Text = handConverted;
                 }
                 catch (Exception ex)
                 {

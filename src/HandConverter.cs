@@ -545,7 +545,7 @@ namespace HHConverter
             }
 
             // Taken from TotalPot as stored, not summed from the street pots shown above.
-            sb.Append("[b]Total pot[/b]: " + h.Currency.ToString() + h.TotalPot.ToString());
+            sb.Append("[b]Total pot[/b]: " + h.Currency + h.TotalPot.ToString());
 
             // Rake is nullable. The rake part is written only when a value is present, on the same
             // line as the total.
@@ -1087,7 +1087,7 @@ namespace HHConverter
             }
 
             // The total comes from TotalPot, independent of the street pot figures.
-            sb.Append("[b]Total pot[/b]: " + h.Currency.ToString() + h.TotalPot.ToString());
+            sb.Append("[b]Total pot[/b]: " + h.Currency + h.TotalPot.ToString());
 
             // The rake is written only when Rake has a value.
             if (h.Rake != null)
@@ -1603,7 +1603,7 @@ namespace HHConverter
             }
 
             // Uses the stored TotalPot rather than a sum of the street pots.
-            sb.Append("[b]Total pot[/b]: " + h.Currency.ToString() + h.TotalPot.ToString());
+            sb.Append("[b]Total pot[/b]: " + h.Currency + h.TotalPot.ToString());
 
             // Appended only when the nullable Rake holds a value.
             if (h.Rake != null)
@@ -2124,7 +2124,7 @@ namespace HHConverter
             }
 
             // Bold total in HTML tags, taken from TotalPot.
-            sb.Append("<b>Total pot</b>: " + h.Currency.ToString() + h.TotalPot.ToString());
+            sb.Append("<b>Total pot</b>: " + h.Currency + h.TotalPot.ToString());
 
             // Rake appears only when present, on the total line.
             if (h.Rake != null)
@@ -2641,7 +2641,7 @@ namespace HHConverter
             }
 
             // The total is read from TotalPot, not added up here.
-            sb.Append("[b]Total pot[/b]: " + h.Currency.ToString() + h.TotalPot.ToString());
+            sb.Append("[b]Total pot[/b]: " + h.Currency + h.TotalPot.ToString());
 
             // No rake text unless Rake has a value.
             if (h.Rake != null)
@@ -3160,7 +3160,7 @@ namespace HHConverter
             }
 
             // The stored TotalPot is printed as is.
-            sb.Append("[b]Total pot[/b]: " + h.Currency.ToString() + h.TotalPot.ToString());
+            sb.Append("[b]Total pot[/b]: " + h.Currency + h.TotalPot.ToString());
 
             // Rake is shown only when it is not null.
             if (h.Rake != null)
@@ -3673,7 +3673,7 @@ namespace HHConverter
             }
 
             // Total pot as stored on the Hand.
-            sb.Append("[b]Total pot[/b]: " + h.Currency.ToString() + h.TotalPot.ToString());
+            sb.Append("[b]Total pot[/b]: " + h.Currency + h.TotalPot.ToString());
 
             // Written only when the nullable Rake has a value.
             if (h.Rake != null)
@@ -4181,7 +4181,7 @@ namespace HHConverter
             }
 
             // The total is printed from TotalPot.
-            sb.Append("[b]Total pot[/b]: " + h.Currency.ToString() + h.TotalPot.ToString());
+            sb.Append("[b]Total pot[/b]: " + h.Currency + h.TotalPot.ToString());
 
             // The rake suffix is added only when Rake is set.
             if (h.Rake != null)
